@@ -13,6 +13,8 @@ namespace X_CuneiformDictionary
     {
         public static string _currentLanguage = "en";
         public static List<CuneiWord> _cuneiWords;
+        // The button of an alert: the "checked" string in the current language.
+        public static string okTxt { get { return GetResxText("checked"); } }
 
         public App()
         {
