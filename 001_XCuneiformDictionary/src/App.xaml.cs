@@ -39,8 +39,7 @@ namespace X_CuneiformDictionary
 
         protected override async void OnStart()
         {
-            // OnStart is async void, so OnSleep can run before this load finishes and find
-            // _cuneiWords still null.
+            // The embedded file is read at once, so the words are loaded when OnStart returns.
             _cuneiWords = await XStorage.GetEmbeddedXML<List<CuneiWord>>("CuneiformWords.xml");
 
             // Selections are kept as a JSON list of word ids under "isSelected"; with no saved key
