@@ -17,6 +17,9 @@ namespace X_CuneiformDictionary.Tests
             Assert.Contains("\"language\":\"de\"", File.ReadAllText(store));
             Assert.Equal(new[] { "Willkommen", "Wörterbuch", "Übersetzungen", "Keilschrift-Helfer", "Hilfe", "Über" },
                 ((Shell)app.MainPage).Items.Select(i => i.Title));
+            var welcome = ((Shell)app.MainPage).CurrentPage.LogicalChildren[0].LogicalChildren;
+            Assert.Equal("Cuneiform-Dictionary", ((Label)welcome[0].LogicalChildren[0].LogicalChildren[0].LogicalChildren[0]).Text);
+            Assert.StartsWith("Willkommen im Keilschrift-Wörterbuch", ((Label)welcome[1].LogicalChildren[0].LogicalChildren[0]).Text);
 
             File.WriteAllText(store, "{\"language\":\"ar\"}");
             app = Host.Start(store, "de-DE");
