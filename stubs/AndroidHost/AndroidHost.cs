@@ -10,8 +10,6 @@ namespace X_CuneiformDictionary
 {
     public static class AndroidHost
     {
-        static Application loaded;
-
         /// <summary>
         /// What Forms.Init does: platform services, system resources, the property store and the
         /// alerts.
@@ -37,7 +35,6 @@ namespace X_CuneiformDictionary
         /// </summary>
         public static void Load(Application app)
         {
-            loaded = app;
             app.MainPage.IsPlatformEnabled = true;
             app.DescendantAdded += (sender, e) =>
             {
@@ -52,7 +49,7 @@ namespace X_CuneiformDictionary
                 ShowCurrentContent(shell);
                 shell.PropertyChanged += (sender, e) =>
                 {
-                    if (e.PropertyName == nameof(Shell.CurrentState) && loaded == app)
+                    if (e.PropertyName == nameof(Shell.CurrentState))
                         ShowCurrentContent(shell);
                 };
             }
