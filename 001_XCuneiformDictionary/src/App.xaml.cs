@@ -57,6 +57,10 @@ namespace X_CuneiformDictionary
 
         protected override void OnSleep()
         {
+            // Words not loaded yet: keep the saved selections.
+            if (_cuneiWords == null)
+                return;
+
             var selectedList = new List<int>();
             foreach (var word in _cuneiWords)
             {

@@ -109,7 +109,7 @@ namespace X_CuneiformDictionary
 					CuneiWord s = App._cuneiWords.Where(c => c.logogram.ToLower().Split(new[] { ", " }, StringSplitOptions.None).Contains(log.ToLower())).FirstOrDefault();
 					retString += s != null  // found?
 						? s.cuneiform + " "
-						: log ?? "";
+						: log + " ";
 					if (s != null && !DesiredCuneiforms.Contains(s))
 						DesiredCuneiforms.Add(s);
 					}

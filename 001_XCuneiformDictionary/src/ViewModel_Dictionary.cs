@@ -30,14 +30,15 @@ namespace X_CuneiformDictionary
         }
 
         /// <summary>
-        /// Each assignment adds another "NewLetter" subscription for this instance; the handler
-        /// writes the field directly, so incoming letters raise no change notification.
+        /// Keeps one "NewLetter" subscription for this instance; an incoming letter is set like an
+        /// assignment, so it raises the change notification.
         /// </summary>
         void SetLetter()
         {
+            MessagingCenter.Unsubscribe<P_Dictionary, CuneiWord>(this, "NewLetter");
             MessagingCenter.Subscribe<P_Dictionary, CuneiWord>(this, "NewLetter", (P_Dictionary sender, CuneiWord arg) =>
             {
-                p_SelectedLetter = arg;
+                selectedLetter = arg;
             });
 
             if (PropertyChanged != null)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -77,6 +78,12 @@ namespace X_CuneiformDictionary.Tests
 
             Host.Start(store);
             Assert.Equal(new[] { 3, 17 }, App._cuneiWords.Where(w => w.selected).Select(w => w.id));
+
+            // Sleep before the words are loaded keeps the saved marks.
+            App._cuneiWords = null;
+            new App().SendSleep();
+            Host.Start(store);
+            Assert.Equal(new[] { 3, 17 }, App._cuneiWords.Where(w => w.selected).Select(w => w.id));
         }
 
         [Fact]
@@ -101,6 +108,14 @@ namespace X_CuneiformDictionary.Tests
             foreach (var direction in new[] { SwipeDirection.Left, SwipeDirection.Left })
                 swipes.First(s => s.Direction == direction).SendSwiped(details, direction);
             Assert.Equal("GAL", ((CuneiWord)words.SelectedItem).logogram);
+
+            // A new letter from the page is shown by the view model's binding.
+            var model = (INotifyPropertyChanged)page.BindingContext;
+            model.GetType().GetProperty("selectedLetter").SetValue(model, App._cuneiWords[0]);
+            var changes = new List<string>();
+            model.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
+            MessagingCenter.Send(page, "NewLetter", App._cuneiWords[1]);
+            Assert.Equal(new[] { "selectedLetter" }, changes);
 
             ((IMenuItemController)page.ToolbarItems[1]).Activate();
             Assert.True(page.FindByName<Grid>("Grd_Menue").IsVisible);
